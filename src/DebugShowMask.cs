@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DebugShowMask : MonoBehaviour 
+{
+  public bool showMask = true;
+}

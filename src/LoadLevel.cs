@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LoadLevel : MonoBehaviour
+{
+	[Tooltip("Вызываем эту сцену")] public AppScenes scene = AppScenes.Scene_Play;
+
+	public float duration = 1;
+	public bool useDefaultColor = true;
+	public Color color = new Color (0.207f, 0.686f, 0.971f, 1f);
+
+	public void LoadLevelTransition()
+	{
+		// When useDefaultColor is set, the color field is ignored and the loader's colour is used.
+		if (useDefaultColor) {
+			AppSceneLoader.LoadSceneTransition (scene);
+		} else {
+			AppSceneLoader.LoadSceneTransition (scene, color);
+		}
+	}
+}
