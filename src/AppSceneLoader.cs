@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public enum AppScenes {
   Scene_Main = 0, 
-  Scene_Game = 1,
+  Scene_Play = 1,
 }
 
 public static class AppSceneLoader

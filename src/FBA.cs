@@ -42,11 +42,6 @@ public static class FBA
         {
             param += "%26utm_content%3D" + content_LinkName;
         }
-        // This check repeats the previous one, so a non-empty link name appends utm_content twice.
-        if (!string.IsNullOrEmpty(content_LinkName))
-        {
-            param += "%26utm_content%3D" + content_LinkName;
-        }
         // utm_term is always present: the keyword when given, otherwise the days-since-install
         // string.
         if (!string.IsNullOrEmpty(keyword))

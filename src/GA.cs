@@ -120,11 +120,6 @@ public static class GA
         {
             param += "%26utm_content%3D" + content_LinkName;
         }
-        // Repeats the previous check, so utm_content is appended twice when a link name is given.
-        if (!string.IsNullOrEmpty(content_LinkName))
-        {
-            param += "%26utm_content%3D" + content_LinkName;
-        }
         // With no keyword, utm_term falls back to the days-since-install string, so it is never
         // omitted.
         if (!string.IsNullOrEmpty(keyword))

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// LogScreenNow only reports an error; nothing is sent.
+/// Logs screenName through GA when LogScreenNow is called.
 /// </summary>
 public class GALogScreenByRequest : MonoBehaviour 
 {
@@ -14,6 +14,6 @@ public class GALogScreenByRequest : MonoBehaviour
 
     public void LogScreenNow()
     {
-        Debug.LogError("* LogScreenNow() - not implemented");
+        GA.LogScreen(screenName);
     }
 }

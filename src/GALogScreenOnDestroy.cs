@@ -1,16 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Intended to log on destruction, but doLogScreen only writes an error each time the object is
-/// destroyed.
+/// Logs screenName through GA when the object is destroyed.
 /// </summary>
 public class GALogScreenOnDestroy : MonoBehaviour 
 {
     public string screenName;
     public bool addCurrentLevelNum = false;
-    /// <summary>
-    /// Not read by this component.
-    /// </summary>
     public bool addPurchaseState = false; // Добавлять ли к названию Free или Full (+0 сек по профайлеру)
 
     void OnDestroy()
@@ -20,6 +16,14 @@ public class GALogScreenOnDestroy : MonoBehaviour
 	
     private void doLogScreen() 
     {
-        Debug.LogError("* doLogScreen() - not implemented");
+        string resScreenName = screenName;
+        if (addPurchaseState) 
+        {
+            if (AppInfo.IsFullVersion) 
+            {
+                resScreenName += " FULL";
+            }
+        }
+        GA.LogScreen(resScreenName);
     }
 }

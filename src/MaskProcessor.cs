@@ -282,6 +282,7 @@ public class MaskProcessor : MonoBehaviour
 
   public void Save()
   {
+    puzzleControl.Save();
   }
 
   public void Load()

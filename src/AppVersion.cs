@@ -1,0 +1,4 @@
+public static class AppVersion
+{
+	public const string Version = "1.0.0";
+}
