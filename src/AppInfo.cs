@@ -21,10 +21,10 @@ public class AppInfo
 	public static readonly string AllAppsUrl = "https://play.google.com/store/apps/developer?id=Torvotor";
 
 	private static readonly AppInfo safariPuzzlesFull = new AppInfo(ID.SafariPuzzlesFull, true,
-		"com.torvotor.safaripuzzlesfull", "Safari Puzzles", "SafariPuzzlesFull", null);
+		"com.torvotor.example.puzzlesfull", "Safari Puzzles", "SafariPuzzlesFull", null);
 
 	public static readonly AppInfo CurrentAppInfo = new AppInfo(ID.SafariPuzzles, false,
-		"com.torvotor.safaripuzzles", "Safari Puzzles FREE", "SafariPuzzlesFree", safariPuzzlesFull);
+		"com.torvotor.example.puzzles", "Safari Puzzles FREE", "SafariPuzzlesFree", safariPuzzlesFull);
 
 	public readonly ID id;
 	public readonly bool isFullVersion;

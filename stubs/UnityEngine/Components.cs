@@ -26,7 +26,7 @@ namespace UnityEngine
     /// <summary>Keeps its parameters; a set trigger reads back as true through GetBool.</summary>
     public class Animator : Behaviour
     {
-        private Dictionary<string, bool> parameters = new Dictionary<string, bool>();
+        private readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out bool v) && v; }

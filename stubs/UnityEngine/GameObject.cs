@@ -8,6 +8,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
+		internal bool isAsset;
 		Transform t;
 
 		public string tag = "Untagged";
@@ -50,7 +51,7 @@ namespace UnityEngine
 
 		public bool activeInHierarchy
 		{
-			get { return active && (t.parent == null || t.parent.gameObject.activeInHierarchy); }
+			get { return active && !isAsset && (t.parent == null || t.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value)

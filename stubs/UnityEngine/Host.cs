@@ -88,6 +88,18 @@ namespace UnityEngine
 			EventSystems.EventSystem.Reset();
 		}
 
+		/// <summary>
+		/// A prefab asset: never in the scene (no messages, not found by tag), while its clones are.
+		/// </summary>
+		public static GameObject Prefab(string name, params Type[] components)
+		{
+			GameObject go = new GameObject(name, new Transform());
+			go.isAsset = true;
+			foreach (Type type in components)
+				go.AddComponent(type);
+			return go;
+		}
+
 		internal static void Register(GameObject go)
 		{
 			objects.Add(go);

@@ -107,7 +107,7 @@ namespace UnityEngine.UI
     public class ToggleGroup : UIBehaviour
     {
         public bool allowSwitchOff;
-        [NonSerialized] private List<Toggle> m_Toggles = new List<Toggle>();
+        private readonly List<Toggle> m_Toggles = new List<Toggle>();
 
         internal void RegisterToggle(Toggle toggle)
         {

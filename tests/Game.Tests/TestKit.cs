@@ -71,19 +71,23 @@ public abstract class GameTest : IDisposable
 		return canvas;
 	}
 
-	/// <summary>A popup prefab: inactive, as an asset is never in the scene.</summary>
+	/// <summary>A popup prefab asset (UI, with MyPopup and the given components).</summary>
 	protected static GameObject PopupPrefab(string name, params Type[] components)
 	{
-		GameObject go = Ui(name, null, typeof(MyPopup));
+		GameObject go = Host.Prefab(name, typeof(RectTransform), typeof(MyPopup));
 		foreach (Type c in components)
 			go.AddComponent(c);
-		go.SetActive(false);
 		return go;
 	}
 
 	protected static PointerEventData Pointer(float x, float y)
 	{
 		return new PointerEventData(null) { position = new Vector2(x, y), pressPosition = new Vector2(x, y) };
+	}
+
+	protected static AudioClip Clip(string name)
+	{
+		return AudioClip.Create(name, 1, 1, 44100, false);
 	}
 
 	protected static void Frames(float seconds)
