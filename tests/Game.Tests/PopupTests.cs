@@ -24,4 +24,12 @@ public class PopupTests : GameTest
 		Assert.Equal(0, BackKeyEvent.backKeyLevel);
 		Assert.True(closed);
 	}
+
+	[Fact]
+	public void OpenerWithoutMainCanvasLogsIt()
+	{
+		Ui<MyPopupOpener>("Opener");
+		Host.Frame();
+		Assert.True(Logged("Main Canvas tag not found!"));
+	}
 }
