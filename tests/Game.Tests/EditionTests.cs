@@ -9,7 +9,7 @@ public class EditionTests : GameTest
 	internal static void Res(params string[] paths)
 	{
 		MyLang.Get("en");
-		string dir = Path.GetTempPath() + "art-i6-res";
+		string dir = Path.GetTempPath() + "game-tests-res";
 		foreach (string p in paths) {
 			Directory.CreateDirectory(Path.GetDirectoryName(dir + "/Resources/" + p));
 			File.Copy(Application.dataPath + "/Resources/Puzzles/fox/image.png", dir + "/Resources/" + p + ".png", true);
