@@ -103,11 +103,6 @@ namespace UnityEngine
 			Host.AddInvoke(this, methodName, time);
 		}
 
-		public void CancelInvoke()
-		{
-			Host.CancelInvokes(this);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Host.StartCoroutine(this, routine);

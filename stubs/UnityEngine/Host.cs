@@ -208,11 +208,6 @@ namespace UnityEngine
 			invokes.Add(new Invocation { target = target, method = method, due = Time.time + time });
 		}
 
-		internal static void CancelInvokes(MonoBehaviour target)
-		{
-			invokes.RemoveAll(i => i.target == (object)target);
-		}
-
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.ToArray()) {
@@ -360,7 +355,7 @@ namespace UnityEngine
 					f.SetValue(c, string.Empty);
 				else if (type.IsArray)
 					f.SetValue(c, Array.CreateInstance(type.GetElementType(), 0));
-				else if ((type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) || (type.IsSerializable && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null))
+				else if ((type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) || (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null))
 					f.SetValue(c, Activator.CreateInstance(type));
 			}
 		}
@@ -371,7 +366,7 @@ namespace UnityEngine
 			for (Type t = type; t != typeof(Component); t = t.BaseType) {
 				bool engine = allOfEngine && t.Assembly == typeof(Host).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly && (engine || ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized)))
+					if (!f.IsInitOnly && (engine || ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false))))
 						fields.Add(f);
 			}
 			return fields;

@@ -16,8 +16,6 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
-		static Scene active;
-
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
 		/// <summary>
@@ -29,21 +27,14 @@ namespace UnityEngine.SceneManagement
 			Host.RequestScene(sceneBuildIndex);
 		}
 
-		public static Scene GetActiveScene()
-		{
-			return active;
-		}
-
 		internal static void Loaded(int buildIndex)
 		{
-			active = new Scene { buildIndex = buildIndex };
 			if (sceneLoaded != null)
-				sceneLoaded(active, LoadSceneMode.Single);
+				sceneLoaded(new Scene { buildIndex = buildIndex }, LoadSceneMode.Single);
 		}
 
 		internal static void Reset()
 		{
-			active = new Scene();
 			sceneLoaded = null;
 		}
 	}

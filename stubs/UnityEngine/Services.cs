@@ -14,7 +14,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float time { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float dt)
@@ -22,13 +21,12 @@ namespace UnityEngine
             deltaTime = dt * timeScale;
             time += deltaTime;
             realtimeSinceStartup += dt;
-            unscaledDeltaTime = dt;
             frameCount++;
         }
 
         internal static void Reset()
         {
-            deltaTime = time = realtimeSinceStartup = unscaledDeltaTime = 0;
+            deltaTime = time = realtimeSinceStartup = 0;
             fixedDeltaTime = 0.02f;
             timeScale = 1f;
             frameCount = 0;
@@ -90,7 +88,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
 
