@@ -7,6 +7,9 @@ public class GALogScreenOnDestroy : MonoBehaviour
 {
     public string screenName;
     public bool addCurrentLevelNum = false;
+    /// <summary>
+    /// Not read by this component.
+    /// </summary>
     public bool addPurchaseState = false; // Добавлять ли к названию Free или Full (+0 сек по профайлеру)
 
     void OnDestroy()
@@ -16,14 +19,6 @@ public class GALogScreenOnDestroy : MonoBehaviour
 	
     private void doLogScreen() 
     {
-        string resScreenName = screenName;
-        if (addPurchaseState) 
-        {
-            if (AppInfo.IsFullVersion) 
-            {
-                resScreenName += " FULL";
-            }
-        }
-        GA.LogScreen(resScreenName);
+        GA.LogScreen(screenName);
     }
 }
