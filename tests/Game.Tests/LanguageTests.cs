@@ -44,4 +44,15 @@ public class LanguageTests : GameTest
 		Assert.True(vk.activeSelf && ruOnly.activeSelf);
 		Assert.Equal("pic", image.sprite.name);
 	}
+
+	[Fact]
+	public void FirstStartFollowsSystemLanguageAndMissingPhraseFallsBack()
+	{
+		Application.systemLanguage = SystemLanguage.Russian;
+		Assert.Equal(LangCode.ru, MyLang.Language);
+		Assert.Equal("ноль", MyLang.Get("zero"));
+		MyLang.Language = LangCode.de;
+		Assert.Equal("Press again to Exit", MyLang.Get("PressAgainToExit"));
+		Assert.Equal("NoSuchKey", MyLang.Get("NoSuchKey"));
+	}
 }
