@@ -13,15 +13,14 @@ namespace SimpleJSON
 	{
 		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-		// Getting a missing key gives a placeholder that reads as 0 / "" / false; assigning into it adds it to its parent.
+		// A missing key or item reads as 0 / "" / false.
 		public virtual JSONNode this[string key] {
-			get { return new JSONMissing(null, null); }
+			get { return new JSONMissing(); }
 			set { throw new InvalidOperationException("* JSON: " + GetType().Name + " has no keys"); }
 		}
 
 		public virtual JSONNode this[int index] {
-			get { return new JSONMissing(null, null); }
-			set { throw new InvalidOperationException("* JSON: " + GetType().Name + " has no items"); }
+			get { return new JSONMissing(); }
 		}
 
 		public virtual int Count { get { return 0; } }
@@ -32,7 +31,6 @@ namespace SimpleJSON
 		}
 
 		public virtual JSONArray AsArray { get { return this as JSONArray; } }
-		public virtual JSONObject AsObject { get { return this as JSONObject; } }
 		public virtual string Value { get { return ""; } }
 
 		public float AsFloat { get { return (float)AsDouble; } }
@@ -63,21 +61,9 @@ namespace SimpleJSON
 		public static implicit operator int(JSONNode n) { return n is null ? 0 : n.AsInt; }
 		public static implicit operator bool(JSONNode n) { return n is null ? false : n.AsBool; }
 
-		// As in Unity code: node["absent"] == null is true.
-		public static bool operator ==(JSONNode a, object b)
-		{
-			if (b is null)
-				return a is null || (a is JSONMissing && ((JSONMissing)a).made is null);
-			return ReferenceEquals(a, b);
-		}
-		public static bool operator !=(JSONNode a, object b) { return !(a == b); }
-		public override bool Equals(object obj) { return this == obj; }
-		public override int GetHashCode() { return base.GetHashCode(); }
-
 		public static JSONNode Parse(string text)
 		{
-			var options = new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip };
-			using (JsonDocument doc = JsonDocument.Parse(text, options)) {
+			using (JsonDocument doc = JsonDocument.Parse(text)) {
 				return FromElement(doc.RootElement);
 			}
 		}
@@ -125,7 +111,7 @@ namespace SimpleJSON
 		public override JSONNode this[string key] {
 			get {
 				JSONNode node;
-				return items.TryGetValue(key, out node) ? node : new JSONMissing(this, key);
+				return items.TryGetValue(key, out node) ? node : new JSONMissing();
 			}
 			set { items[key] = value ?? new JSONValue((object)null); }
 		}
@@ -147,15 +133,8 @@ namespace SimpleJSON
 	{
 		readonly List<JSONNode> items = new List<JSONNode>();
 
-		// Setting an index out of range (arr[-1] = node) appends.
 		public override JSONNode this[int index] {
-			get { return index >= 0 && index < items.Count ? items[index] : new JSONMissing(null, null); }
-			set {
-				if (index >= 0 && index < items.Count)
-					items[index] = value ?? new JSONValue((object)null);
-				else
-					Add(value);
-			}
+			get { return index >= 0 && index < items.Count ? items[index] : new JSONMissing(); }
 		}
 
 		public override int Count { get { return items.Count; } }
@@ -218,50 +197,15 @@ namespace SimpleJSON
 	}
 
 	/// <summary>
-	/// What a missing key gives: reads as empty; the first assignment into it (or Add, AsArray, AsObject) puts a new
-	/// object or array into the parent under that key, and later ones reach the same node.
+	/// What a missing key gives: reads as empty, an empty array included.
 	/// </summary>
 	public class JSONMissing : JSONNode
 	{
-		readonly JSONNode parent;
-		readonly string key;
-		internal JSONNode made;
-
-		internal JSONMissing(JSONNode parent, string key)
-		{
-			this.parent = parent;
-			this.key = key;
-		}
-
-		T Make<T>() where T : JSONNode, new()
-		{
-			if (made is null) {
-				made = new T();
-				if (!(parent is null))
-					parent[key] = made;
-			}
-			return (made as T) ?? throw new InvalidOperationException("* JSON: \"" + key + "\" is already a " + made.GetType().Name);
-		}
-
-		public override JSONNode this[string k] {
-			get { return made is null ? new JSONMissing(this, k) : made[k]; }
-			set { Make<JSONObject>()[k] = value; }
-		}
-
-		public override JSONNode this[int index] {
-			get { return made is null ? new JSONMissing(null, null) : made[index]; }
-			set { Make<JSONArray>()[index] = value; }
-		}
-
-		public override int Count { get { return made is null ? 0 : made.Count; } }
-		public override void Add(JSONNode node) { Make<JSONArray>().Add(node); }
-		public override JSONArray AsArray { get { return Make<JSONArray>(); } }
-		public override JSONObject AsObject { get { return Make<JSONObject>(); } }
+		public override JSONArray AsArray { get { return new JSONArray(); } }
 
 		internal override void Write(Utf8JsonWriter writer)
 		{
-			if (made is null) writer.WriteNullValue();
-			else made.Write(writer);
+			writer.WriteNullValue();
 		}
 	}
 }
