@@ -1,4 +1,4 @@
-// Replacement for the EasyTween plug-in: opens (scales in) and closes (scales out) a UI element, in turn.
+// Replacement for the EasyTween plug-in: opens (scales in) a hidden UI element and closes (scales out) a shown one.
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,25 +8,22 @@ public class EasyTween : MonoBehaviour
 	public RectTransform rectTransform;
 
 	const float Duration = 0.3f;
-	bool isOpen = false;
 
 	/// <summary>
-	/// The first call opens: activates the target and scales it from its scale to 1 (a graphic hidden by a zero
-	/// alpha, as TweenOnEnableDelay leaves it, fades back in). The next call closes: scales to 0, then deactivates.
+	/// Opens a hidden target (inactive, scaled to 0 or a graphic of zero alpha, as TweenOnEnableDelay,
+	/// MenuItemStartTween and DisableAnimObjectsOnStart leave it): activates it, scales it from its scale to 1 and
+	/// fades a hidden graphic back in. Else closes: scales to 0, then deactivates.
 	/// </summary>
 	public void OpenCloseObjectAnimation()
 	{
-		isOpen = !isOpen;
+		MaskableGraphic fade = rectTransform.GetComponent<MaskableGraphic>();
+		if (fade && fade.color.a > 0f)
+			fade = null;
+		bool isOpen = !rectTransform.gameObject.activeSelf || rectTransform.localScale == Vector3.zero || fade;
 		StopAllCoroutines();
 		if (isOpen)
 			rectTransform.gameObject.SetActive(true);
 
-		MaskableGraphic fade = null;
-		if (isOpen) {
-			fade = rectTransform.GetComponent<MaskableGraphic>();
-			if (fade && fade.color.a > 0f)
-				fade = null;
-		}
 		IEnumerator tween = Tween(rectTransform.localScale, isOpen ? Vector3.one : Vector3.zero, fade, !isOpen);
 		if (isActiveAndEnabled) {
 			StartCoroutine(tween);

@@ -37,11 +37,6 @@ namespace UnityEngine
 			return go.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return go.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return go.GetComponents<T>();
@@ -60,16 +55,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			return go.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			go.SendMessage(methodName);
-		}
-
-		public void SendMessageUpwards(string methodName)
-		{
-			go.SendMessageUpwards(methodName);
 		}
 	}
 

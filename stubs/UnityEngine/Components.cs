@@ -35,9 +35,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public class Camera : Behaviour { }

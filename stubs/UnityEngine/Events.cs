@@ -16,8 +16,6 @@ namespace UnityEngine.Events
         internal void Remove(Delegate call) { calls.RemoveAll(c => c.Equals(call)); }
         // A copy, so a listener may add or remove listeners while the event runs.
         internal Delegate[] Calls() => calls.ToArray();
-
-        public void RemoveAllListeners() { calls.Clear(); }
     }
 
     [Serializable]

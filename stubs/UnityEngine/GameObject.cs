@@ -13,10 +13,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;

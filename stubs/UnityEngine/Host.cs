@@ -38,16 +38,18 @@ namespace UnityEngine
 		static readonly List<Doomed> doomed = new List<Doomed>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static int sceneToLoad = -1;
+		static float fixedTimeDue;
 
 		/// <summary>
-		/// One frame of dt seconds: pending Start, FixedUpdate, Update, due Invokes and coroutines, LateUpdate,
-		/// then destroys and a requested scene load.
+		/// One frame of dt seconds: pending Start, FixedUpdate once for each whole fixedDeltaTime passed, Update,
+		/// due Invokes and coroutines, LateUpdate, then destroys and a requested scene load.
 		/// </summary>
 		public static void Frame(float dt = 1f / 60f)
 		{
 			Time.Advance(dt);
 			RunStarts();
-			Broadcast("FixedUpdate");
+			for (fixedTimeDue += Time.deltaTime; fixedTimeDue >= Time.fixedDeltaTime - 1e-5f; fixedTimeDue -= Time.fixedDeltaTime)
+				Broadcast("FixedUpdate");
 			Broadcast("Update");
 			RunInvokes();
 			RunRoutines();
@@ -78,6 +80,7 @@ namespace UnityEngine
 			routines.Clear();
 			doomed.Clear();
 			sceneToLoad = -1;
+			fixedTimeDue = 0;
 			SceneManager.Reset();
 			Time.Reset();
 			PlayerPrefs.Reset();

@@ -39,7 +39,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Write(message, "", LogType.Log);
         public static void LogFormat(string format, params object[] args) => Write(string.Format(CultureInfo.InvariantCulture, format, args), "", LogType.Log);
-        public static void LogWarning(object message) => Write(message, "", LogType.Warning);
         public static void LogError(object message) => Write(message, "", LogType.Error);
         public static void LogException(Exception e) => Write(e.GetType().Name + ": " + e.Message, e.StackTrace ?? "", LogType.Exception);
 
@@ -88,8 +87,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
 
         internal static void Reset() { values.Clear(); }
     }

@@ -117,10 +117,6 @@ namespace UnityEngine
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
-        public static bool operator ==(Quaternion p, Quaternion q) => p.x * q.x + p.y * q.y + p.z * q.z + p.w * q.w > 0.999999f;
-        public static bool operator !=(Quaternion p, Quaternion q) => !(p == q);
-        public override bool Equals(object o) => o is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
     }
 
     public static class Mathf
@@ -141,8 +137,6 @@ namespace UnityEngine
     {
         static System.Random rnd = new System.Random();
 
-        public static void InitState(int seed) { rnd = new System.Random(seed); }
-
         /// <summary>min inclusive, max exclusive (min when they are equal).</summary>
         public static int Range(int min, int max) => min < max ? rnd.Next(min, max) : min > max ? rnd.Next(max + 1, min + 1) : min;
 
@@ -151,13 +145,11 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+        None = 0, Escape = 27, N = 110, P = 112
     }
 
     public enum SystemLanguage
     {
-        Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Russian = 30, Spanish = 34,
-        ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42
+        English = 10, Russian = 30
     }
 }

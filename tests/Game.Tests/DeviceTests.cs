@@ -45,16 +45,18 @@ public class DeviceTests : GameTest
 	}
 
 	[Fact]
-	public void MeasureUISpeedAveragesLastSmoothingSteps()
+	public void MeasureUISpeedReadsTheRealSpeedAtAnyFrameRate()
 	{
 		MeasureUISpeed m = Ui<MeasureUISpeed>("Moving");
-		m.smoothing = 2;
-		Host.Frame();
-		m.transform.position = new Vector3(2, 0, 0);
-		Host.Frame();
-		Assert.Equal(50f, m.velocity.x, 3);
-		m.transform.position = new Vector3(6, 0, 0);
-		Host.Frame();
-		Assert.Equal(150f, m.velocity.x, 3);
+		m.smoothing = 5;
+		foreach (float dt in new[] { 1f / 60, 1f / 30 })
+		{
+			for (int i = 0; i < 30; i++)
+			{
+				m.transform.position += new Vector3(120 * dt, 0, 0);
+				Host.Frame(dt);
+			}
+			Assert.Equal(120f, m.velocity.x, 1);
+		}
 	}
 }

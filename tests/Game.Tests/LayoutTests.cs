@@ -22,6 +22,11 @@ public class LayoutTests : GameTest
 		Frames(0.5f);
 		Assert.Equal(Vector3.one, image.transform.localScale);
 		Assert.Equal(1f, image.color.a);
+		panel.SetActive(false);
+		panel.SetActive(true);
+		Frames(0.9f);
+		Assert.True(image.gameObject.activeSelf);
+		Assert.Equal(Vector3.one, image.transform.localScale);
 
 		GameObject menu = Ui("Menu", null, typeof(DisableAnimObjectsOnStart));
 		panel.transform.SetParent(menu.transform);
