@@ -44,7 +44,8 @@ public class EditionTests : GameTest
 	{
 		Image full = Ui("Full", null, typeof(LoadFullGameImage)).GetComponent<Image>();
 		Host.Frame();
-		Assert.Null(full.sprite);
-		Assert.True(Logged("* Sprite not found: AdIcons/SafariPuzzlesFull"));
+		full.GetComponent<LoadFullGameImage>().LoadImage("Missing");
+		Assert.Equal("SafariPuzzlesFull", full.sprite.name);
+		Assert.True(Logged("* Sprite not found: AdIcons/Missing"));
 	}
 }
