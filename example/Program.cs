@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Unity's part: builds each scene when it loads, loads the main scene, runs frames, taps a menu item's
-/// PlayNow and runs on into the play scene.
+/// PlayNow unless its lock covers it and runs on into the play scene.
 /// </summary>
 public static class Program
 {
@@ -27,14 +27,22 @@ public static class Program
 		Host.Frames(3);
 
 		GameObject mainCanvas = GameObject.FindGameObjectsWithTag("Main Canvas")[0];
+		MainMenuItem tapped = null;
 		foreach (MainMenuItem item in mainCanvas.GetComponentsInChildren<MainMenuItem>(true))
 		{
+			Console.WriteLine("* Menu item " + item.puzzleName + ": lock " + (item.lockImage.gameObject.activeSelf ? "shown" : "hidden"));
 			if (item.puzzleName == puzzleName)
 			{
-				Console.WriteLine("* Tap: PlayNow " + puzzleName);
-				item.PlayNow();
+				tapped = item;
 			}
 		}
+		if (tapped.lockImage.gameObject.activeSelf)
+		{
+			Console.WriteLine("* Locked in this edition: " + puzzleName);
+			return 1;
+		}
+		Console.WriteLine("* Tap: PlayNow " + puzzleName);
+		tapped.PlayNow();
 		Host.Frames(2);
 
 		if (!puzzleControl)
@@ -115,6 +123,8 @@ public static class Program
 			MainMenuItem item = itemGo.GetComponent<MainMenuItem>();
 			item.puzzleName = PuzzleList.Names[i];
 			item.puzzleIcon = Make("Icon", itemGo.transform, typeof(Image)).GetComponent<Image>();
+			item.lockImage = Make("Lock", itemGo.transform, typeof(Image)).GetComponent<Image>();
+			item.isFree = i / 3 == 0;
 			item.LoadImage();
 		}
 
