@@ -55,7 +55,7 @@ public class AspectScaleMove : MonoBehaviour {
 
 	
 	void Update () {
-		if (scaleK != savedScale.z) ApplyScalePos();
+		if (savedScale != new Vector3(scale_iPad, scale_S8, scaleK)) ApplyScalePos();
 	}
 	
 	void OnScreenAspectChanged() {

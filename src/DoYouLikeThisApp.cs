@@ -55,6 +55,9 @@ public class DoYouLikeThisApp : MonoBehaviour {
 
 		RemoteSettings.Updated += RemoteSettingsUpdated;
 	}
+	void OnDestroy() {
+		RemoteSettings.Updated -= RemoteSettingsUpdated;
+	}
 
 	private void RemoteSettingsUpdated() {
 		DoYouLikeThisGameRundays = MyRS.GetInt("DoYouLikeThisGameRundays", DoYouLikeThisGameRundays);

@@ -52,7 +52,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     {
         // Three puzzles per page with a one-based index: puzzle 1 to 3 gives page 0, puzzle 4
         // gives page 1.
-        CurrentPageIdx = Mathf.Clamp((PuzzleList.CurrentIdx - 1) / 3, 0, PageCount);
+        CurrentPageIdx = Mathf.Clamp((PuzzleList.CurrentIdx - 1) / 3, 0, PageCount - 1);
         Debug.Log("* PuzzleList.CurrentIdx = " + PuzzleList.CurrentIdx + "  CurrentPageIdx = " + CurrentPageIdx);
         ShowPageAnimated(CurrentPageIdx);
     }

@@ -36,5 +36,9 @@ public class AspectTests : GameTest
 		Frames(0.3f);
 		Is(move, 1f, 50);
 		Is(scaler, 1f, 50);
+
+		move.SetScale(1f, 0.25f, 2f);
+		Host.Frame();
+		Is(move, 0.5f, 50);
 	}
 }
