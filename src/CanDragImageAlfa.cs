@@ -25,7 +25,7 @@ public class CanDragImageAlfa : MonoBehaviour, ICanDrag {
         bool retVal = true;
 
         if (rt) {
-            Vector3 local = GetLocalNormalizedPoint(screenPoint, camera);
+            Vector2 local = GetLocalNormalizedPoint(screenPoint, camera);
             if (image && image.sprite) {
                 // GetPixelBilinear takes 0..1 coordinates over the whole texture and needs a
                 // readable texture.

@@ -28,7 +28,7 @@ public class CanDragPuzzlePart : MonoBehaviour, ICanDrag
 
     if (rt) 
     {
-      Vector3 local_point = GetLocalNormalizedPoint (screenPoint, camera);
+      Vector2 local_point = GetLocalNormalizedPoint (screenPoint, camera);
 
       if (puzzlePart) 
       {

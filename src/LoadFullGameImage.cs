@@ -17,7 +17,7 @@ public class LoadFullGameImage : MonoBehaviour {
 	public void LoadImage(string imgName) {
         string path = "AdIcons/" + imgName;
 		// Resources.Load returns null when missing, so the image keeps its previous sprite.
-		Sprite sprt = Resources.Load <Sprite>(path) as Sprite;
+		Sprite sprt = Resources.Load <Sprite>(path);
 		if (sprt != null) {
 			GetComponent<Image>().sprite = sprt;
 		} else {

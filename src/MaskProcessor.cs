@@ -181,11 +181,11 @@ public class MaskProcessor : MonoBehaviour
           // colour is reported as not found.
           if (CompareColors(c, data.maskColor))
           {
-            data.maskPosLeftBottom.x = Mathf.Min((float)(x) / (float)resoultionX, data.maskPosLeftBottom.x);
-            data.maskPosLeftBottom.y = Mathf.Min((float)(y) / (float)resoultionY, data.maskPosLeftBottom.y);
+            data.maskPosLeftBottom.x = Mathf.Min((float)x / resoultionX, data.maskPosLeftBottom.x);
+            data.maskPosLeftBottom.y = Mathf.Min((float)y / resoultionY, data.maskPosLeftBottom.y);
 
-            data.maskPosRightUp.x = Mathf.Max((float)(x + 1) / (float)resoultionX, data.maskPosRightUp.x);
-            data.maskPosRightUp.y = Mathf.Max((float)(y + 1) / (float)resoultionY, data.maskPosRightUp.y);
+            data.maskPosRightUp.x = Mathf.Max((float)(x + 1) / resoultionX, data.maskPosRightUp.x);
+            data.maskPosRightUp.y = Mathf.Max((float)(y + 1) / resoultionY, data.maskPosRightUp.y);
 
             this_color_not_found = true;
             break;
@@ -207,7 +207,7 @@ public class MaskProcessor : MonoBehaviour
     }
 
     //увеличиваем размер маски в 2 раза текселя, для определения прикосновения мышкой к маске
-    float addSize = 1.0f/(float)mask.width * 2.0f;
+    float addSize = 1.0f/mask.width * 2.0f;
 
     // PuzzlePartInfo is a class, so changes made through data are stored in the list.
     for (int i = 0; i < maskInfo.Count; i++)

@@ -31,7 +31,7 @@ public class MyPopupOpener : MonoBehaviour
 
 	public virtual void OpenPopup(string message = "", MyPopup.OnDialogClosed onDialogClosed = null)
 	{
-		GameObject go = GameObject.Instantiate (popupPrefab) as GameObject;
+		GameObject go = GameObject.Instantiate (popupPrefab);
 		go.SetActive (true);
 		go.transform.localScale = Vector3.zero;
 		// Passing false keeps the prefab's local layout under the canvas instead of its world

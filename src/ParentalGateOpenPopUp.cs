@@ -55,7 +55,7 @@ public class ParentalGateOpenPopUp : MonoBehaviour {
 	}
 	
 	public void OpenPopup(GameObject popupPrefab) {
-		GameObject popup = Instantiate(popupPrefab) as GameObject;
+		GameObject popup = Instantiate(popupPrefab);
 		popup.SetActive(true);
 		// The popup starts at zero scale, presumably so MyPopup.Open can animate it in. SetParent
 		// with false keeps the local values.

@@ -37,7 +37,7 @@ public class ParentalGateOpenURL : MonoBehaviour {
 	}
 
 	public void OpenPopup(GameObject popupPrefab) {
-		GameObject popup = Instantiate(popupPrefab) as GameObject;
+		GameObject popup = Instantiate(popupPrefab);
 		popup.SetActive(true);
 		popup.transform.localScale = Vector3.zero;
 		popup.transform.SetParent (canvas.transform, false);

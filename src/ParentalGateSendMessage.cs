@@ -43,7 +43,7 @@ public class ParentalGateSendMessage : MonoBehaviour {
 	}
 	
 	public void OpenPopup(GameObject popupPrefab) {
-		GameObject popup = Instantiate(popupPrefab) as GameObject;
+		GameObject popup = Instantiate(popupPrefab);
 		popup.SetActive(true);
 		popup.transform.localScale = Vector3.zero;
 		popup.transform.SetParent (canvas.transform, false);

@@ -31,7 +31,7 @@ public class StartProfiler : MonoBehaviour
         {
             if (!currentProfilerCanvas)
             {
-                currentProfilerCanvas = (Canvas)GameObject.Instantiate(startProfiler.profilerCanvas);
+                currentProfilerCanvas = GameObject.Instantiate(startProfiler.profilerCanvas);
                 // The copy outlives scene loads, so it is created only once and tracked in a
                 // static field.
                 DontDestroyOnLoad(currentProfilerCanvas);

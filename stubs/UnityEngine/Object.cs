@@ -54,11 +54,6 @@ namespace UnityEngine
 			return (T)Host.Clone(original);
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			return Host.Clone(original);
-		}
-
 		public static void Destroy(Object obj, float t = 0f)
 		{
 			Host.Destroy(obj, t);
