@@ -51,10 +51,8 @@ public class CanDragImageAlfa : MonoBehaviour, ICanDrag {
         Rect pixelAdjustedRect = RectTransformUtility.PixelAdjustRect(rt, canvas);
 
         // Example: rect x -50, width 100; local x 0 gives (0 - -50) / 100 = 0.5.
-        Vector2 normPoint = new Vector2((localPoint.x - pixelAdjustedRect.x) / pixelAdjustedRect.width,
-                                         (localPoint.y - pixelAdjustedRect.y) / pixelAdjustedRect.height);
-
-        return normPoint;
+        return new Vector2((localPoint.x - pixelAdjustedRect.x) / pixelAdjustedRect.width,
+                           (localPoint.y - pixelAdjustedRect.y) / pixelAdjustedRect.height);
     }
 
 }

@@ -51,9 +51,7 @@ public class CanDragPuzzlePart : MonoBehaviour, ICanDrag
 
 
     Rect r = RectTransformUtility.PixelAdjustRect(rt, canvas);
-    Vector2 local_normalized = new Vector2((local.x - r.x) / r.width,  (local.y - r.y) / r.height);
-
-    return local_normalized;
+    return new Vector2((local.x - r.x) / r.width,  (local.y - r.y) / r.height);
   }
 
 

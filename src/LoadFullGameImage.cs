@@ -10,8 +10,7 @@ public class LoadFullGameImage : MonoBehaviour {
 			return;
 		}
 		// The sprite name is the full edition's id, loaded from Resources/AdIcons.
-		string name = "" + info.id;
-		LoadImage (name);
+		LoadImage (info.id.ToString());
 	}
 
 	public void LoadImage(string imgName) {

@@ -66,8 +66,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     {
         // Maps a page to a scroll position from 0 to 1: with 5 pages, page 2 gives 0.5. A single
         // page divides by zero.
-        float pageOffset = (float)pageIdx / (PageCount - 1);
-        return pageOffset;
+        return (float)pageIdx / (PageCount - 1);
     }
 
     public void TweenMenuPanel(int pageIdx)

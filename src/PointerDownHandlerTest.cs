@@ -33,10 +33,8 @@ public class PointerDownHandlerTest : MonoBehaviour, IPointerDownHandler {
 
         Rect pixelAdjustedRect = RectTransformUtility.PixelAdjustRect(rt, canvas);
 
-        Vector2 normPoint = new Vector2(localPoint.x - pixelAdjustedRect.x,
-                                         localPoint.y - pixelAdjustedRect.y);
-
-        return normPoint;
+        return new Vector2(localPoint.x - pixelAdjustedRect.x,
+                           localPoint.y - pixelAdjustedRect.y);
     }
 
     Vector2 GetLocalNormalizedPoint(PointerEventData eventData) {
@@ -47,9 +45,7 @@ public class PointerDownHandlerTest : MonoBehaviour, IPointerDownHandler {
 
         // Divides by the rect size, so 0..1 covers the rect. Points outside give values beyond
         // that range.
-        Vector2 normPoint = new Vector2((localPoint.x - pixelAdjustedRect.x) / pixelAdjustedRect.width,
-                                         (localPoint.y - pixelAdjustedRect.y) / pixelAdjustedRect.height);
-
-        return normPoint;
+        return new Vector2((localPoint.x - pixelAdjustedRect.x) / pixelAdjustedRect.width,
+                           (localPoint.y - pixelAdjustedRect.y) / pixelAdjustedRect.height);
     }
 }
