@@ -131,21 +131,20 @@ public class MaskProcessor : MonoBehaviour
         if ((col_00 == col_10) && (col_00== col_01) && (col_00== col_11))
         { 
           //проверим что такого цвета еще нет
-          bool this_color_not_found = false;
+          bool this_color_found = false;
 
-          // Despite its name, this flag is true when the colour already exists; each colour is
-          // added once, at the first cell found.
+          // Each colour is added once, at the first cell found.
           for (int i = 0; i < maskInfo.Count; i++)
           {
             var data = maskInfo[i];
             if (col_00 == data.maskColor)
             {
-              this_color_not_found = true;
+              this_color_found = true;
               break;
             }
           }
 
-          if (!this_color_not_found)
+          if (!this_color_found)
           {
             PuzzlePartInfo newData = new PuzzlePartInfo(col_00, new Vector2(rx, ry), new Vector2(rx+gridResolution, ry+gridResolution));
 
@@ -158,20 +157,20 @@ public class MaskProcessor : MonoBehaviour
 
     int err_cnt = 0;
 
-    int resoultionX = mask.width;
-    int resoultionY = mask.height;
+    int resolutionX = mask.width;
+    int resolutionY = mask.height;
 
     //1. Обработем всю первоначальную MASK
-    for (int y = 0; y < resoultionY; y++)
+    for (int y = 0; y < resolutionY; y++)
     {
       // Full pixel pass widens each known colour's bounds to its exact extent; x+1 makes the right
       // edge cover the whole last pixel.
-      for (int x = 0; x < resoultionX; x++)
+      for (int x = 0; x < resolutionX; x++)
       {
         Color c = mask.GetPixel(x, y);
 
 
-        bool this_color_not_found = false;
+        bool this_color_found = false;
 
         for (int i = 0; i < maskInfo.Count; i++)
         {
@@ -181,25 +180,25 @@ public class MaskProcessor : MonoBehaviour
           // colour is reported as not found.
           if (CompareColors(c, data.maskColor))
           {
-            data.maskPosLeftBottom.x = Mathf.Min((float)x / resoultionX, data.maskPosLeftBottom.x);
-            data.maskPosLeftBottom.y = Mathf.Min((float)y / resoultionY, data.maskPosLeftBottom.y);
+            data.maskPosLeftBottom.x = Mathf.Min((float)x / resolutionX, data.maskPosLeftBottom.x);
+            data.maskPosLeftBottom.y = Mathf.Min((float)y / resolutionY, data.maskPosLeftBottom.y);
 
-            data.maskPosRightUp.x = Mathf.Max((float)(x + 1) / resoultionX, data.maskPosRightUp.x);
-            data.maskPosRightUp.y = Mathf.Max((float)(y + 1) / resoultionY, data.maskPosRightUp.y);
+            data.maskPosRightUp.x = Mathf.Max((float)(x + 1) / resolutionX, data.maskPosRightUp.x);
+            data.maskPosRightUp.y = Mathf.Max((float)(y + 1) / resolutionY, data.maskPosRightUp.y);
 
-            this_color_not_found = true;
+            this_color_found = true;
             break;
           }
         }
 
-        if (!this_color_not_found)
+        if (!this_color_found)
         {
           if (c != Color.white)
           {
             // At most ten errors are logged; the reported y is measured from the top of the image.
             if (err_cnt++ < 10)
             {
-              Debug.LogError("* Not found color:" + c + " x:" + x + " y:" + (resoultionY - y));
+              Debug.LogError("* Not found color:" + c + " x:" + x + " y:" + (resolutionY - y));
             }
           }
         }

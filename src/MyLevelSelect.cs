@@ -23,7 +23,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public MyTweenButton btnLeft;
     public MyTweenButton btnRight;
 
-    private bool isDraging = false;
+    private bool isDragging = false;
 
     public int CurrentPageIdx
     {
@@ -94,7 +94,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     // Update is called once per frame
     void Update()
     {
-        if (!isDraging)
+        if (!isDragging)
         {
             // A startPosX of -100 means no eased move is running; EaseToPage sets it to the real
             // start position.
@@ -153,7 +153,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        isDraging = true;
+        isDragging = true;
 
         // Cancels any running ease so the drag takes over the scroll position.
         startPosX = -100;
@@ -162,7 +162,7 @@ public class MyLevelSelect : MonoBehaviour, IBeginDragHandler, IEndDragHandler
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        isDraging = false;
+        isDragging = false;
 
         float dragPosX = scrollRect.horizontalNormalizedPosition - startDragPosX;
         // Drag is scaled by the page count so swipeDistance is a share of one page: with 5 pages,
