@@ -7,7 +7,7 @@ public class LoadLevel : MonoBehaviour
 
 	public float duration = 1;
 	public bool useDefaultColor = true;
-	public Color color = new Color (0.207f, 0.686f, 0.971f, 1f);
+	public Color color = AppSceneLoader.DefaultColor;
 
 	public void LoadLevelTransition()
 	{
